@@ -1,0 +1,12 @@
+namespace MangoMONGO.Account
+{
+    using System;
+
+    public partial class ChangePassword : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

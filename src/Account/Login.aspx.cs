@@ -1,0 +1,13 @@
+namespace MangoMONGO.Account
+{
+    using System;
+    using System.Web;
+
+    public partial class Login : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            RegisterHyperLink.NavigateUrl = "Register.aspx?ReturnUrl=" + HttpUtility.UrlEncode(Request.QueryString["ReturnUrl"]);
+        }
+    }
+}
