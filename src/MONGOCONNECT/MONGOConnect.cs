@@ -2,7 +2,6 @@ using System.Web.UI.WebControls;
 using MongoDB.Driver;
 using MongoDB.Bson;
 using MongoDB.Bson.Serialization;
-using MongoDB.Driver.Builders;
 using MongoDB.Driver.Linq;
 using MongoDB.Bson.IO;
 
