@@ -6,7 +6,8 @@
 set -eu
 root=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
-data=$(mkdir -p "${2:-$root/data}" && cd "${2:-$root/data}" && pwd)
+data=${2:-$root/data}
+mkdir -p "$data" && data=$(cd "$data" && pwd)
 dotnet build "$root/src/MangoMONGO.csproj" -nologo -v q
 [ -f "$data/aspnetdb.sqlite" ] || sqlite3 "$data/aspnetdb.sqlite" < "$root/src/Membership.sql"
 run=$(mktemp -d)

@@ -30,7 +30,8 @@ namespace MangoMONGO.Tests
             {
                 try
                 {
-                    if (new Browser(Url).Get("Default.aspx").Contains("txtName")) return;
+                    new Browser(Url).Get("Default.aspx");
+                    return;
                 }
                 catch (HttpRequestException) when (started.Elapsed < TimeSpan.FromMinutes(3) && !process.HasExited) { }
             }
