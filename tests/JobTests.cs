@@ -47,11 +47,11 @@ namespace MangoMONGO.Tests
             AddEmployee(browser, "Grace");
             string page = browser.Get("About.aspx");
             string row = Regex.Match(page, @"Edit\$(\d+)&#39;\)"">Edit</a></td><td>Grace<").Groups[1].Value;
-            (string, string)[] Boxes(string editPage, string name) => new[]
+            (string, string)[] Boxes(string editPage, string name)
             {
-                (Regex.Match(editPage, "name=\"([^\"]+\\$)txtName\"").Groups[1].Value + "txtName", name),
-                (Regex.Match(editPage, "name=\"([^\"]+\\$)txtAge\"").Groups[1].Value + "txtAge", "85"),
-            };
+                string editRow = Regex.Match(editPage, "name=\"([^\"]+\\$)txtName\"").Groups[1].Value;
+                return new[] { (editRow + "txtName", name), (editRow + "txtAge", "85") };
+            }
 
             page = browser.Post(page, ("__EVENTTARGET", Main + "grdListEmployee"), ("__EVENTARGUMENT", "Edit$" + row));
             page = browser.Post(page, [("__EVENTTARGET", Main + "grdListEmployee"), ("__EVENTARGUMENT", "Cancel$" + row), .. Boxes(page, "Changed")]);
