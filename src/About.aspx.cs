@@ -60,7 +60,12 @@ namespace MangoMONGO
             employee.Id = ObjectId.Parse(strEmployeeId);
             employee.Name = txtName.Text;
             employee.Salary = txtSalary.Text;
-            employee.Age = Convert.ToInt32(txtAge.Text);
+            int age;
+            if (!int.TryParse(txtAge.Text, out age))
+            {
+                return; //stay in edit mode with the values entered
+            }
+            employee.Age = age;
             employee.Department = txtDepartment.Text;
 
             //Save in the database

@@ -34,7 +34,14 @@ namespace MangoMONGO
             employee.Name = txtName.Text;
             employee.Salary = txtSalary.Text;
             employee.Department = txtDepartment.Text;
-            employee.Age = Convert.ToInt32(txtAge.Text.Trim());
+            int age;
+            if (!int.TryParse(txtAge.Text.Trim(), out age))
+            {
+                lblResponse.Visible = true;
+                lblResponse.Text = "Age must be a whole number";
+                return;
+            }
+            employee.Age = age;
             
             //Insert into databse
             collection.Insert(employee);

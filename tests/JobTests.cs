@@ -12,10 +12,10 @@ namespace MangoMONGO.Tests
 
         public JobTests(Site site) { this.site = site; }
 
-        private string AddEmployee(Browser browser, string name)
+        private string AddEmployee(Browser browser, string name, string age = "36")
         {
             return browser.Post(browser.Get("Default.aspx"), (Main + "txtName", name), (Main + "txtDepartment", "Research"),
-                (Main + "txtAge", "36"), (Main + "txtSalary", "5000"), (Main + "btnSave", "Save"));
+                (Main + "txtAge", age), (Main + "txtSalary", "5000"), (Main + "btnSave", "Save"));
         }
 
         private string Register(Browser browser, string registerPage, string user, string password)
@@ -37,7 +37,10 @@ namespace MangoMONGO.Tests
         {
             var browser = new Browser(site.Url);
             Assert.Matches("Saved with id [0-9a-f]{24}<", AddEmployee(browser, "Ada"));
-            Assert.Contains("<td>Ada</td><td>Research</td><td>36</td><td>5000</td>", browser.Get("About.aspx"));
+            Assert.Contains(">Age must be a whole number<", AddEmployee(browser, "Nobody", ""));
+            string page = browser.Get("About.aspx");
+            Assert.Contains("<td>Ada</td><td>Research</td><td>36</td><td>5000</td>", page);
+            Assert.DoesNotContain("Nobody", page);
         }
 
         [Fact]
@@ -47,10 +50,10 @@ namespace MangoMONGO.Tests
             AddEmployee(browser, "Grace");
             string page = browser.Get("About.aspx");
             string row = Regex.Match(page, @"Edit\$(\d+)&#39;\)"">Edit</a></td><td>Grace<").Groups[1].Value;
-            (string, string)[] Boxes(string editPage, string name)
+            (string, string)[] Boxes(string editPage, string name, string age = "85")
             {
                 string editRow = Regex.Match(editPage, "name=\"([^\"]+\\$)txtName\"").Groups[1].Value;
-                return new[] { (editRow + "txtName", name), (editRow + "txtAge", "85") };
+                return new[] { (editRow + "txtName", name), (editRow + "txtAge", age) };
             }
 
             page = browser.Post(page, ("__EVENTTARGET", Main + "grdListEmployee"), ("__EVENTARGUMENT", "Edit$" + row));
@@ -60,6 +63,8 @@ namespace MangoMONGO.Tests
 
             page = browser.Post(page, ("__EVENTTARGET", Main + "grdListEmployee"), ("__EVENTARGUMENT", "Edit$" + row));
             string update = Regex.Match(page, @"__doPostBack\(&#39;([^&]+)&#39;,&#39;&#39;\)"">Update").Groups[1].Value;
+            page = browser.Post(page, [("__EVENTTARGET", update), .. Boxes(page, "Grace Hopper", "eighty")]);
+            Assert.Contains("value=\"eighty\"", page);
             page = browser.Post(page, [("__EVENTTARGET", update), .. Boxes(page, "Grace Hopper")]);
             Assert.DoesNotContain("txtName", page);
             page = browser.Get("About.aspx");
