@@ -30,10 +30,10 @@ namespace MangoMONGO
         
         private void BindGridView()
         {
-            MONGOConnect strGetConnect = new MONGOConnect();
-            MongoCollection strFillMongoData = strGetConnect.GetMongoCollection("Employee");
+            MONGOConnect mongoConnect = new MONGOConnect();
+            MongoCollection employeeCollection = mongoConnect.GetMongoCollection("Employee");
 
-            List<Employee> employees = strFillMongoData.AsQueryable<Employee>().ToList();
+            List<Employee> employees = employeeCollection.AsQueryable<Employee>().ToList();
             grdListEmployee.DataSource = employees;
             grdListEmployee.DataBind();
         }
@@ -69,9 +69,9 @@ namespace MangoMONGO
             employee.Department = txtDepartment.Text;
 
             //Save in the database
-            MONGOConnect strGetConnect = new MONGOConnect();
-            MongoCollection strFillMongoData = strGetConnect.GetMongoCollection("Employee");
-            strFillMongoData.Save(employee);
+            MONGOConnect mongoConnect = new MONGOConnect();
+            MongoCollection employeeCollection = mongoConnect.GetMongoCollection("Employee");
+            employeeCollection.Save(employee);
 
             //exit out of the edit mode
             grdListEmployee.EditIndex = -1;

@@ -23,8 +23,7 @@ namespace MangoMONGO
         public MongoCollection GetMongoCollection(string strCollectionName)
         {
             MongoDatabase database = GetConnectedToMongo();
-            var strGetCollection = database.GetCollection<Employee>(strCollectionName);
-            return strGetCollection;
+            return database.GetCollection<Employee>(strCollectionName);
         }
     }
        
